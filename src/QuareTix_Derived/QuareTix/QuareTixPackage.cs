@@ -138,7 +138,7 @@ namespace Syncfusion.QuareTix
                                 MenuCommand.Enabled = true;
                             }
                             global::QuareTix.ProjectDetails.TargetProjectLanguage = targetProjectGUID.Equals(GuidList.WindowsFormsCSharpGuid)
-                                   ? global::QuareTix.ProjectLanguage.CSharp : global::QuareTix.ProjectLanguage.VB;
+                                   ? global::QuareTix.ProjectLanguage.CSharp : global::QuareTix.ProjectLanguage.VisualBasic;
                         }
                     }
                 }
