@@ -12,8 +12,7 @@ namespace Microsoft.VisualStudio.TemplateWizard
     /// </summary>
     public enum WizardRunKind
     {
-        AsNewItem,
-        AsNewProject
+        AsNewItem
     }
 
     /// <summary>
