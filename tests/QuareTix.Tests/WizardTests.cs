@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Reflection;
 using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.VisualStudio.TemplateWizard;
 using Microsoft.Win32;
@@ -75,6 +76,15 @@ namespace QuareTix.Tests
             wizard.AddReferenceToProject("Syncfusion.Chart.Windows, Version=15.4451.0.17, Culture=neutral, PublicKeyToken=3d67ed1f87d44c89", Version, Framework, project.Object);
 
             references.Verify(r => r.Add(It.IsAny<string>()), Times.Never());
+        }
+
+        [Fact]
+        public void AddAssembly_PassesOnTheErrorWhenTheVersionIsNotInstalled()
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(VersionsKey + Version, false);
+            MethodInfo addAssembly = typeof(IWizardImplementation).GetMethod("AddAssembly", BindingFlags.NonPublic | BindingFlags.Instance);
+
+            Assert.Throws<TargetInvocationException>(() => addAssembly.Invoke(wizard, new object[] { Framework, project.Object, "GridControl" }));
         }
 
         [Fact]

@@ -32,6 +32,7 @@ namespace QuareTix
         EnvDTE.Project _project;
         List<string> _missingAssemblies = new List<string>();
         string VSStatusBarMessagePrefix = string.Empty;
+        bool _referencesNotAdded;
 
         #region UnUsed Methods
         public void BeforeOpeningFile(ProjectItem projectItem)
@@ -66,7 +67,7 @@ namespace QuareTix
                 gacErrorDialog.ShowDialog();
                 _missingAssemblies.Clear();
             }
-            SetVSStatusbarMessage(VSStatusBarMessagePrefix + "Syncfusion items have been added successfully.");
+            SetVSStatusbarMessage(VSStatusBarMessagePrefix + (_referencesNotAdded ? "Syncfusion assemblies could not be added to the project reference." : "Syncfusion items have been added successfully."));
         }
 
         #endregion
@@ -99,6 +100,7 @@ namespace QuareTix
             }
             catch (Exception e)
             {
+                _referencesNotAdded = true;
                 System.Windows.MessageBox.Show(e.ToString(), "Error Message");
             }
             #endregion
@@ -199,6 +201,7 @@ namespace QuareTix
             }
             catch (Exception)
             {
+                throw;
             }
         }
         #endregion

@@ -37,7 +37,7 @@ namespace QuareTix
                 {
                     selectedProjectPath = selectedProjectLocation;
                 }
-                else
+                else if (pJItem != null)
                 {
                     selectedProjectPath = pJItem.Properties.Item("FullPath").Value.ToString();
                 }
