@@ -89,8 +89,7 @@ namespace QuareTix
                 string frameworkVersion = replacementsDictionary["$targetframeworkversion$"];
                 string selectedTemplate = replacementsDictionary["$TemplateType$"];
                 _dte = automationObject as DTE2;
-                var solu = _dte.Solution;
-                System.Array activeSolutionProjects = solu.Projects.Parent.ActiveSolutionProjects as System.Array;
+                System.Array activeSolutionProjects = _dte.Solution.Projects.Parent.ActiveSolutionProjects as System.Array;
                 _project = activeSolutionProjects.GetValue(0) as Project;
                 VSProject vsProject = (VSLangProj.VSProject)_project.Object;
                 VSStatusBarMessagePrefix = "Syncfusion VS Extensions: " + _project.Name + ", ";
@@ -137,25 +136,21 @@ namespace QuareTix
             try
             {
                 // Framework version Mapping
-                string __frameworkVersionMap = string.Empty;
-                string _frameworkVersionMapPath = string.Empty;
+                string selectedAssemblyVersion = string.Empty;
+                string reference = string.Empty;
                 string itemVersion = string.Empty;
-                string AssemblyVersion = string.Empty;
+                string assemblyVersion = string.Empty;
                 int selectedItemVersionNumber = 0;
-                bool isASGAC = false;
+                bool addsSyncfusionCore = false;
 
                 // Check version for mapping with references path.
-                if (ProjectDetails.isAddSyncfusionItemSelected == true)
+                if (ProjectDetails.isAddSyncfusionItemSelected)
                 {
                     itemVersion = ProjectDetails.SelectedItemVersion;
-                    __frameworkVersionMap = itemVersion.Insert(4, "450");
-                    Assembly Asm = Assembly.GetExecutingAssembly();
-                    Version ver = Asm.GetName().Version;
-                    AssemblyVersion = ver.ToString();
-                    AssemblyVersion = AssemblyVersion.Insert(4, "450");
-                    var vanlue = itemVersion.Split('.')[0];
-                    selectedItemVersionNumber = Convert.ToInt32(vanlue + itemVersion.Split('.')[1]);
-                    isASGAC = selectedItemVersionNumber < 132 ? true : false;
+                    selectedAssemblyVersion = itemVersion.Insert(4, "450");
+                    assemblyVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString().Insert(4, "450");
+                    selectedItemVersionNumber = Convert.ToInt32(itemVersion.Split('.')[0] + itemVersion.Split('.')[1]);
+                    addsSyncfusionCore = selectedItemVersionNumber < 132;
                 }
                 else
                 {
@@ -173,27 +168,27 @@ namespace QuareTix
                         // Check selected Reference belong to which Item and select Reference for same Item 
                         if (category.Attribute("name").Value == "Common" || selectedItemTemplate.Contains(category.Attribute("name").Value))
                         {
-                            _frameworkVersionMapPath = item.Value;
-                            if (ProjectDetails.isAddSyncfusionItemSelected == true)
+                            reference = item.Value;
+                            if (ProjectDetails.isAddSyncfusionItemSelected)
                             {
-                                _frameworkVersionMapPath = _frameworkVersionMapPath.Replace(AssemblyVersion, __frameworkVersionMap);
+                                reference = reference.Replace(assemblyVersion, selectedAssemblyVersion);
                             }
-                            // Para-30. mapping FrameworkVersion and updating path
-                            _frameworkVersionMapPath = frameworkVersion.Contains("2.0") ? _frameworkVersionMapPath.Replace("450", "200")
-                                : frameworkVersion.Contains("3.5") ? _frameworkVersionMapPath.Replace("450", "350")
-                                : frameworkVersion.Contains("4.0") ? _frameworkVersionMapPath.Replace("450", "400")
-                                : System.Text.RegularExpressions.Regex.IsMatch(frameworkVersion, "4.5.[\\d]") ? _frameworkVersionMapPath.Replace("450", "451")
-                                : frameworkVersion.Contains("4.6") ? _frameworkVersionMapPath.Replace("450", "460") : _frameworkVersionMapPath;
+                            // mapping FrameworkVersion and updating path
+                            reference = frameworkVersion.Contains("2.0") ? reference.Replace("450", "200")
+                                : frameworkVersion.Contains("3.5") ? reference.Replace("450", "350")
+                                : frameworkVersion.Contains("4.0") ? reference.Replace("450", "400")
+                                : System.Text.RegularExpressions.Regex.IsMatch(frameworkVersion, "4.5.[\\d]") ? reference.Replace("450", "451")
+                                : frameworkVersion.Contains("4.6") ? reference.Replace("450", "460") : reference;
                             if (item.Value.Contains("Syncfusion.Core"))
                             {
-                                if (isASGAC == true)
+                                if (addsSyncfusionCore)
                                 {
-                                    AddReferenceToProject(_frameworkVersionMapPath, itemVersion, frameworkVersion, vsProject);
+                                    AddReferenceToProject(reference, itemVersion, frameworkVersion, vsProject);
                                 }
                             }
                             else
                             {
-                                AddReferenceToProject(_frameworkVersionMapPath, itemVersion, frameworkVersion, vsProject);
+                                AddReferenceToProject(reference, itemVersion, frameworkVersion, vsProject);
                             }
                         }
                     }
@@ -234,12 +229,11 @@ namespace QuareTix
             }
             else
             {
-                RegistryKey Key2 = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Syncfusion\Essential Suite\InstalledVersions\" + selVersion);
-                string location = Key2.GetValue("").ToString();
+                RegistryKey versionKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Syncfusion\Essential Suite\InstalledVersions\" + selVersion);
+                string location = versionKey.GetValue("").ToString();
                 string refName = refDetails.Split(',')[0];
                 string path = location + "precompiledassemblies\\" + selVersion + "\\" + frameWorkver + "\\" + refName + ".dll";
-                bool isFilExists = System.IO.File.Exists(path);
-                if (isFilExists)
+                if (System.IO.File.Exists(path))
                 {
                     vsProj.References.Add(path);
                 }
