@@ -82,7 +82,7 @@ namespace Syncfusion.QuareTix
             {
                 // Create the Add Item command.
                 CommandID menuCommandID = new CommandID(GuidList.guidQuareTixCmdSet,
-                                                          0x100);
+                                                          (int)PkgCmdIDList.cmdidMyCommand);
                 OleMenuCommand addItem = new OleMenuCommand(MenuItemCallback, menuCommandID);
                 mcs.AddCommand(addItem);
 
@@ -90,26 +90,25 @@ namespace Syncfusion.QuareTix
                 addItem.Visible = false;
 
                 //Adds the event so that the MenuItem status can be changed before it is shown
-                addItem.BeforeQueryStatus += AddSyncfusionItemmenu_BeforeQueryStatus;
+                addItem.BeforeQueryStatus += AddSyncfusionItemMenu_BeforeQueryStatus;
             }
 
             //Create Instance for Status bar
-            IVsStatusbar Status = (IVsStatusbar)GetService(typeof(SVsStatusbar));
-		    global::QuareTix.ProjectConfig.statusBarInstance=Status;
+            global::QuareTix.ProjectConfig.statusBarInstance = (IVsStatusbar)GetService(typeof(SVsStatusbar));
             
         }
 
         /// <summary>
         /// This event is used to set the visibility of menu item which is to be customized
         /// </summary>
-        private void AddSyncfusionItemmenu_BeforeQueryStatus(object sender, EventArgs e)
+        private void AddSyncfusionItemMenu_BeforeQueryStatus(object sender, EventArgs e)
         {
             try
             {
                 //Fetches the selected MenuItem
-                OleMenuCommand MenuCommand = sender as OleMenuCommand;
+                OleMenuCommand menuCommand = sender as OleMenuCommand;
 
-                if (MenuCommand != null)
+                if (menuCommand != null)
                 {
                     //Get DTE Instance
                     var DTE = (EnvDTE.DTE)GetService(typeof(EnvDTE.DTE));
@@ -118,14 +117,12 @@ namespace Syncfusion.QuareTix
                     //Check if the solution is opened or not
                     if (_dte != null && DTE.Solution.IsOpen)
                     {
-                        var sln = _dte.Solution;
-
                         Array activeProjects = _dte.Solution.Projects.Parent.ActiveSolutionProjects as Array;
                         _project = activeProjects.GetValue(0) as EnvDTE.Project;
 
                         //Sets the visibility of the menu item to false
-                        MenuCommand.Visible = false;
-                        MenuCommand.Enabled = false;
+                        menuCommand.Visible = false;
+                        menuCommand.Enabled = false;
 
                         string targetProjectGUID = GetProjectTypeGuids(_project);
 
@@ -134,8 +131,8 @@ namespace Syncfusion.QuareTix
                         {
                             if (targetProjectGUID.Equals(GuidList.WindowsFormsCSharpGuid) || targetProjectGUID.Equals(GuidList.WindowsFormsVbGuid))
                             {
-                                MenuCommand.Visible = true;
-                                MenuCommand.Enabled = true;
+                                menuCommand.Visible = true;
+                                menuCommand.Enabled = true;
                             }
                             global::QuareTix.ProjectDetails.TargetProjectLanguage = targetProjectGUID.Equals(GuidList.WindowsFormsCSharpGuid)
                                    ? global::QuareTix.ProjectLanguage.CSharp : global::QuareTix.ProjectLanguage.VisualBasic;
@@ -157,9 +154,9 @@ namespace Syncfusion.QuareTix
         private void MenuItemCallback(object sender, EventArgs e)
         {
             //Show the templates window
-            global::QuareTix.MainWindow objmainwindow = new global::QuareTix.MainWindow();
-            objmainwindow.Owner = System.Windows.Application.Current.MainWindow;
-            objmainwindow.ShowDialog();
+            global::QuareTix.MainWindow mainWindow = new global::QuareTix.MainWindow();
+            mainWindow.Owner = System.Windows.Application.Current.MainWindow;
+            mainWindow.ShowDialog();
         }
 
         /// <summary>
