@@ -28,18 +28,18 @@ namespace QuareTix
             int i = 1;
             string controlName = string.Empty;
             EnvDTE.UIHierarchy solutionExplorer = Syncfusion.QuareTix.QuareTixPackage._dte.ToolWindows.SolutionExplorer;
-            Array selectedProjects = (Array)solutionExplorer.SelectedItems;
+            Array selectedItems = (Array)solutionExplorer.SelectedItems;
             string selectedProjectPath = string.Empty;
-            foreach (EnvDTE.UIHierarchyItem item in selectedProjects)
+            foreach (EnvDTE.UIHierarchyItem item in selectedItems)
             {
-                EnvDTE.ProjectItem pJItem = item.Object as EnvDTE.ProjectItem;
-                if (pJItem == null && item.Name == project.Name)
+                EnvDTE.ProjectItem projectItem = item.Object as EnvDTE.ProjectItem;
+                if (projectItem == null && item.Name == project.Name)
                 {
                     selectedProjectPath = selectedProjectLocation;
                 }
-                else if (pJItem != null)
+                else if (projectItem != null)
                 {
-                    selectedProjectPath = pJItem.Properties.Item("FullPath").Value.ToString();
+                    selectedProjectPath = projectItem.Properties.Item("FullPath").Value.ToString();
                 }
             }
             #region Get Selected Item
@@ -47,11 +47,11 @@ namespace QuareTix
             {
                 ControlDetails selectedDataContext = (sender as Grid).DataContext as ControlDetails;
                 controlName = selectedDataContext.ControlName;
-                bool validation = true;
-                while (validation)
+                bool fileExists = true;
+                while (fileExists)
                 {
-                    validation = System.IO.File.Exists(selectedProjectPath + "\\" + controlName + i + extension);
-                    if (validation == true)
+                    fileExists = System.IO.File.Exists(selectedProjectPath + "\\" + controlName + i + extension);
+                    if (fileExists)
                     {
                         i++;
                     }

@@ -27,7 +27,7 @@ namespace QuareTix
         #region Variables
        
         private ObservableCollection<ControlDetails> controlsList;
-		private ObservableCollection<ControlDetails> tempcontrolsList;
+		private ObservableCollection<ControlDetails> tempControlsList;
 		private List<string> supportedVersions;
         private ObservableCollection<string> platformsList;
         private string searchButtonImage = GetFullPath("\\Resources\\Search-Icon.png");
@@ -56,7 +56,7 @@ namespace QuareTix
             try
             {
                 ControlsList = new ObservableCollection<ControlDetails>();
-                tempcontrolsList = new ObservableCollection<ControlDetails>();
+                tempControlsList = new ObservableCollection<ControlDetails>();
                 platformsList = new ObservableCollection<string>();
                 supportedVersions = new List<string>();
 
@@ -102,11 +102,11 @@ namespace QuareTix
 						    RegistryKey subKey = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Syncfusion\Essential Suite\InstalledVersions\" + key);
 
 						    string keyValue = subKey.GetValue("Windows") as string;
-						    string EssentialStudioValue = subKey.GetValue("Essential Studio") as string;
+						    string essentialStudioValue = subKey.GetValue("Essential Studio") as string;
 						    string[] components = null;
-						    if (EssentialStudioValue != null)
+						    if (essentialStudioValue != null)
 						    {
-						        components = EssentialStudioValue.Split(',');
+						        components = essentialStudioValue.Split(',');
 
 						    }
 
@@ -114,11 +114,11 @@ namespace QuareTix
 						    {
 						        supportedVersions.Add(key);
 						    }
-						    else if (EssentialStudioValue != null)
+						    else if (essentialStudioValue != null)
 						    {
-						        foreach (string elements in components)
+						        foreach (string component in components)
 						        {
-						            if (elements == "Windows")
+						            if (component == "Windows")
 						            {
 						                supportedVersions.Add(key);
 						            }
@@ -147,7 +147,7 @@ namespace QuareTix
                     controlDetails.DisplayImgPath = GetFullPath(element.Attribute("DisplayImage").Value);
                     controlDetails.SelectionImgPath = GetFullPath(element.Attribute("SelectionImage").Value);
                     ControlsList.Add(controlDetails);
-					tempcontrolsList.Add(controlDetails);
+					tempControlsList.Add(controlDetails);
                 }
 
                 //Gets platform list
@@ -262,7 +262,7 @@ namespace QuareTix
                 {
                     SearchButtonImage = GetFullPath("\\Resources\\Search-Icon.png");
                     IsInvalidSearch = Visibility.Hidden;
-                    ControlsListReferesh();
+                    ControlsListRefresh();
                 }
                 else
                 {
@@ -361,9 +361,9 @@ namespace QuareTix
 		/// </summary>
 		public ObservableCollection<ControlDetails> TempControlsList
 		{
-			get { return tempcontrolsList; }
+			get { return tempControlsList; }
 			set {
-				tempcontrolsList = value;
+				tempControlsList = value;
 				NotifyPropertyChanged("TempControlsList");
 			}
 		}
@@ -444,10 +444,10 @@ namespace QuareTix
                 
                 filteredText = filteredText.Trim();
                 ObservableCollection<ControlDetails> tempControlDetails = new ObservableCollection<ControlDetails>(); 
-                ControlsListReferesh();
-                foreach (ControlDetails controlDeatail in ControlsList)
+                ControlsListRefresh();
+                foreach (ControlDetails controlDetail in ControlsList)
                 {
-                    tempControlDetails.Add(controlDeatail);
+                    tempControlDetails.Add(controlDetail);
                 }
                 ControlsList.Clear();
                 foreach (ControlDetails control in tempControlDetails)
@@ -468,7 +468,7 @@ namespace QuareTix
                 }
                 if (filteredText==string.Empty)
                 {
-                    ControlsListReferesh();
+                    ControlsListRefresh();
                     IsInvalidSearch = Visibility.Visible;
                 }
             }
@@ -551,7 +551,7 @@ namespace QuareTix
                     ProjectDetails.TargetPlatform = item;
                 }
                 string templateName = TargetProjectTemplate(projExtension);
-                string item2 = solution.GetProjectItemTemplate(templateName, projKind);
+                string templatePath = solution.GetProjectItemTemplate(templateName, projKind);
 
                 if (selectedItems != null)
                 {
@@ -562,11 +562,11 @@ namespace QuareTix
 
                         if (projectItem != null)
                         {
-                            projectItem.ProjectItems.AddFromTemplate(item2, SelectedControlName + "." + projExtension);
+                            projectItem.ProjectItems.AddFromTemplate(templatePath, SelectedControlName + "." + projExtension);
                         }
                         else if (view.Name.Equals(QuareTixPackage._project.Name))
                         {
-                            wizardProject.ProjectItems.AddFromTemplate(item2, SelectedControlName + "." + projExtension);
+                            wizardProject.ProjectItems.AddFromTemplate(templatePath, SelectedControlName + "." + projExtension);
                         }
                     }
                 }
@@ -606,7 +606,7 @@ namespace QuareTix
 		/// <summary>
 		/// Refresh the Controls List
 		/// </summary>
-        private void ControlsListReferesh()
+        private void ControlsListRefresh()
         {
             try
             {
@@ -630,10 +630,10 @@ namespace QuareTix
         {
             try
             {
-                string targetTemplateName = ProjectDetails.TargetControl + projectExtension;
+                string templateName = ProjectDetails.TargetControl + projectExtension;
                 if (ProjectDetails.TargetPlatform == "Windows Forms")
                 {
-                    this.targetTemplateName = targetTemplateName + ".zip";
+                    targetTemplateName = templateName + ".zip";
                 }
             }
             catch (Exception ex)
@@ -651,8 +651,7 @@ namespace QuareTix
 		/// <returns>Returns the Editor full path</returns>
 		private static string GetFullPath(string localPath)
 		{
-			localPath = new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + localPath).ToString();
-			return localPath;
+			return new Uri(Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase) + localPath).ToString();
 		}
 	
 
